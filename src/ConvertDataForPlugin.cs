@@ -75,12 +75,12 @@ namespace ZENRELOR
         /// <returns>指定した情報</returns>
         private string GetData(XmlNode node, string xPath)
         {
-            XmlNode fileNode = node.SelectSingleNode(xPath);
-            if (fileNode != null)
+            XmlNode dataNode = node.SelectSingleNode(xPath);
+            if (dataNode != null)
             {
                 // InnerText joins all descendant text without trimming or parsing, so
                 // <amount>1000</amount> yields the string "1000".
-                return fileNode.InnerText;
+                return dataNode.InnerText;
             }
             else
             {
